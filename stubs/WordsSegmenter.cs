@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace Windows.Data.Text
 {
-    public enum AlternateNormalizationFormat { NotNormalized, Number, Currency, Date, Time }
+    public enum AlternateNormalizationFormat { NotNormalized, Number }
 
     public struct TextSegment {
         public uint StartPosition;
@@ -46,24 +46,28 @@ namespace Windows.Data.Text
         public IReadOnlyList<WordSegment> GetTokens(string text) {
             List<WordSegment> words = new List<WordSegment>();
             foreach (Match match in Word.Matches(text)) {
-                TextSegment segment = new TextSegment { StartPosition = (uint)match.Index, Length = (uint)match.Length };
-                List<AlternateWordForm> forms = new List<AlternateWordForm>();
-                if (decimal.TryParse(match.Value, NumberStyles.Number, culture, out decimal number)) {
-                    forms.Add(new AlternateWordForm { AlternateText = number.ToString(CultureInfo.InvariantCulture),
-                        SourceTextSegment = segment, NormalizationFormat = AlternateNormalizationFormat.Number });
-                }
-                words.Add(new WordSegment { Text = match.Value, SourceTextSegment = segment, AlternateForms = forms });
+                words.Add(Token(match));
             }
             return words;
         }
 
         public WordSegment GetTokenAt(string text, uint startIndex) {
-            foreach (WordSegment word in GetTokens(text)) {
-                if (word.SourceTextSegment.StartPosition + word.SourceTextSegment.Length > startIndex) {
-                    return word;
+            foreach (Match match in Word.Matches(text)) {
+                if (match.Index + match.Length > startIndex) {
+                    return Token(match);
                 }
             }
             return null;
+        }
+
+        private WordSegment Token(Match match) {
+            TextSegment segment = new TextSegment { StartPosition = (uint)match.Index, Length = (uint)match.Length };
+            List<AlternateWordForm> forms = new List<AlternateWordForm>();
+            if (decimal.TryParse(match.Value, NumberStyles.Number, culture, out decimal number)) {
+                forms.Add(new AlternateWordForm { AlternateText = number.ToString(CultureInfo.InvariantCulture),
+                    SourceTextSegment = segment, NormalizationFormat = AlternateNormalizationFormat.Number });
+            }
+            return new WordSegment { Text = match.Value, SourceTextSegment = segment, AlternateForms = forms };
         }
     }
 }
